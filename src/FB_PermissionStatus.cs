@@ -1,0 +1,7 @@
+/// <summary>
+/// Numbering is implicit, so reordering Granted and Declined changes their values.
+/// </summary>
+public enum FB_PermissionStatus {
+	Granted,
+	Declined
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The default value 0 is SORT_ORDER_RECENTLY_UPDATED_FIRST.
+/// </summary>
+public enum GP_QuestSortOrder  {
+	SORT_ORDER_RECENTLY_UPDATED_FIRST = 0,
+	SORT_ORDER_ENDING_SOON_FIRST = 1
+}
