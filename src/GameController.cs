@@ -269,6 +269,7 @@ public class GameController : MonoBehaviour
 	{
         buttonsource.PlayOneShot(ButtonPress, 0.5F);
         controlDialogue.SetActive(false);
+        isgaming = true;
 		
 		foreach(GameObject target in controls)
             {

@@ -245,6 +245,20 @@ public class JobTests
 	}
 
 	[Fact]
+	public void TimerCountsOnlyPlayAndPaysStarsByIt()
+	{
+		Do("click MenuManager.Level1", "click MenuManager.Go", "wait 13", "wait 5");
+		Assert.Equal(0, Game.presentLevelTimer);
+		Do("click GameController.selectControls 0", "wait 3.5");
+		Assert.InRange(Game.presentLevelTimer, 3, 4);
+		Assert.Matches("^00:0[23]$", Text("gameTime"));
+		Do("wait 70", "enter PlayerBody ParkingZone", "wait 7");
+		Assert.Equal(1, PlayerPrefs.GetInt("Cash"));
+		Assert.True(Shown("stars0") && !Shown("stars1"));
+		Assert.Matches("^01:1[6-9]$", Text("levelClearTime"));
+	}
+
+	[Fact]
 	public void ParkingFillsAtLowSpeedPausesWhenFasterAndResetsOnLeaving()
 	{
 		Level(1);
@@ -306,7 +320,7 @@ public class JobTests
 		Do("enter PlayerBody DropZone", "wait 10");
 		Assert.True(Shown("Level_ClearedDialodge") && Shown("stars0") && Shown("stars1") && Shown("stars2"));
 		Assert.Equal((3, 2), (PlayerPrefs.GetInt("Cash"), PlayerPrefs.GetInt("LockLevel")));
-		Assert.Matches(@"^\d\d:\d\d$", Text("levelClearTime"));
+		Assert.Matches("^00:1[5-9]$", Text("levelClearTime"));
 		Assert.Equal(1, Lines("[sound] winningSound"));
 		Do("click GameController.next");
 		Assert.True(!Script<MenuManager>().lockLevel3.activeSelf && Script<MenuManager>().lockLevel4.activeSelf);
