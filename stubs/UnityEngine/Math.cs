@@ -42,7 +42,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public static implicit operator N.Vector3(Vector3 v) => new N.Vector3(v.x, v.y, v.z);
 		public static implicit operator Vector3(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
-		public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 	}
 
 	public struct Quaternion
