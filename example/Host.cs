@@ -33,14 +33,15 @@ public static class Host
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		var arg = words.Length > 1 ? words[1] : "";
-		if (words.FirstOrDefault() is "wait" or "drive" && !float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+		bool isNumber = float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var number);
+		if (words.FirstOrDefault() is "wait" or "drive" && !isNumber)
 			return Unknown(line);
 		switch (words.FirstOrDefault())
 		{
 			case null:
 				return true;
 			case "wait":
-				for (int i = (int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) / Frame); i > 0 && !Application.quitting; i--)
+				for (int i = (int)Math.Round(number / Frame); i > 0 && !Application.quitting; i--)
 					PlayerLoop.Step(Frame);
 				return !Application.quitting;
 			case "show":
@@ -55,7 +56,7 @@ public static class Host
 			case "drive":
 				var car = GameObject.FindWithTag("Player")?.GetComponent<RCC_CarControllerV3>();
 				if (car == null) return Unknown(line);
-				car.speed = float.Parse(arg, CultureInfo.InvariantCulture);
+				car.speed = number;
 				break;
 			case "enter":
 			case "leave":
