@@ -298,6 +298,7 @@ public class MenuManager : MonoBehaviour
 			
 		// The click sound plays before the branch, so it is heard even when this call turns music
 		// off.
+		buttonsource.Stop();
 		buttonsource.PlayOneShot(ButtonPress, 0.5F);
 
 		if (PlayerPrefs.GetInt ("Music") == ON) {
@@ -312,8 +313,6 @@ public class MenuManager : MonoBehaviour
 
 			musicOnOff [0].SetActive (false);
 
-
-			buttonsource.Stop();
 				
 		} else {
 
@@ -639,7 +638,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level1");
+				GoogleAnalytics.instance.LogScreen("Level2");
 			}
 			Application.LoadLevelAsync(3);
 			discriptionPanel.SetActive(false);
@@ -650,7 +649,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level2");
+				GoogleAnalytics.instance.LogScreen("Level3");
 			}
 			Application.LoadLevelAsync(4);
 			discriptionPanel.SetActive(false);
@@ -661,7 +660,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level3");
+				GoogleAnalytics.instance.LogScreen("Level4");
 			}
 			Application.LoadLevelAsync(5);
 			discriptionPanel.SetActive(false);
@@ -672,7 +671,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level4");
+				GoogleAnalytics.instance.LogScreen("Level5");
 			}
 			Application.LoadLevelAsync(6);
 			discriptionPanel.SetActive(false);
@@ -683,7 +682,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level5");
+				GoogleAnalytics.instance.LogScreen("Level6");
 			}
 			Application.LoadLevelAsync(7);
 			discriptionPanel.SetActive(false);
@@ -694,7 +693,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level6");
+				GoogleAnalytics.instance.LogScreen("Level7");
 			}
 			Application.LoadLevelAsync(8);
 			discriptionPanel.SetActive(false);
@@ -705,7 +704,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level7");
+				GoogleAnalytics.instance.LogScreen("Level8");
 			}
 			Application.LoadLevelAsync(9);
 			discriptionPanel.SetActive(false);
@@ -716,7 +715,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level8");
+				GoogleAnalytics.instance.LogScreen("Level9");
 			}
 			Application.LoadLevelAsync(10);
 			discriptionPanel.SetActive(false);
@@ -727,7 +726,7 @@ public class MenuManager : MonoBehaviour
 		{
 			if(GoogleAnalytics.instance != null) 
 			{
-				GoogleAnalytics.instance.LogScreen("Level9");
+				GoogleAnalytics.instance.LogScreen("Level10");
 			}
 			Application.LoadLevelAsync(11);
 			discriptionPanel.SetActive(false);

@@ -85,6 +85,9 @@ public class Movement : MonoBehaviour {
         // The int overload excludes the upper bound, giving 0, 1 or 2.
         int randomtime = Random.Range(0, 3);
         // Store random number in randomtime
+        anim.SetBool("Idle1", false);
+        anim.SetBool("Idle2", false);
+        anim.SetBool("Idle3", false);
 
         switch (randomtime)
         {

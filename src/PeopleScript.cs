@@ -34,6 +34,9 @@ public class PeopleScript : MonoBehaviour {
             
             int randomtime = Random.Range(0, 3);
             // Store random number in randomtime
+            anim.SetBool("Idle1", false);
+            anim.SetBool("Idle2", false);
+            anim.SetBool("Idle3", false);
             
             switch (randomtime)
             {

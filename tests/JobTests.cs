@@ -126,6 +126,9 @@ public class JobTests
 		Do("wait 0.02");
 		Assert.Equal((13, "Level12"), (Application.loadedLevel, Application.loadedLevelName));
 		Assert.Equal(1, Lines("[analytics] Level12"));
+		Host.Start(null);
+		Do("click MenuManager.Level2", "click MenuManager.Go");
+		Assert.Equal(1, Lines("[analytics] Level2"));
 	}
 
 	[Fact]
@@ -411,6 +414,8 @@ public class JobTests
 		var bystander = GameObject.Find("Bystander").GetComponent<Animator>();
 		Do("wait 2");
 		Assert.Contains(new[] { "Idle1", "Idle2", "Idle3" }, bystander.GetBool);
+		Do("wait 60");
+		Assert.Single(new[] { "Idle1", "Idle2", "Idle3" }, bystander.GetBool);
 		Do("enter PlayerBody ParkingZone", "wait 6");
 		Assert.True(bystander.GetBool("Bool"));
 		Assert.Equal(Position("cp1"), Position("Checkpoint"));
