@@ -166,21 +166,20 @@ public class GarageScript : MonoBehaviour
                     disappearMessage();
                     bartimer = 0;
 
-						int temp;
+						int hiddenOnCycleLeft;
 						// Wraps around: going left from 0 goes to 2, going right from 2 goes to 0.
-						// temp is the car being hidden.
 						if(vehicleCounter == 0)
 						{
 							vehicleCounter = 2;
-							temp = 0;
+							hiddenOnCycleLeft = 0;
 						}
 						else
 						{
 							vehicleCounter--;
-							temp = vehicleCounter + 1;
+							hiddenOnCycleLeft = vehicleCounter + 1;
 						}
 
-                    vehicles[temp].SetActive(false);
+                    vehicles[hiddenOnCycleLeft].SetActive(false);
 						vehicles[vehicleCounter].SetActive(true);
 						updateVehicleName(vehicleCounter);
 						updateCashOptions(vehicleCounter);
@@ -195,20 +194,20 @@ public class GarageScript : MonoBehaviour
                 disappearMessage();
                 bartimer = 0;
 
-                int temp2;
+                int hiddenOnCycleRight;
 				if(vehicleCounter == 2)
 				{
 					vehicleCounter = 0;
-					temp2 = 2;
+					hiddenOnCycleRight = 2;
 				}
 				else
 				{
 					vehicleCounter++;
-					temp2 = vehicleCounter - 1;
+					hiddenOnCycleRight = vehicleCounter - 1;
 				}
 
 			
-						vehicles[temp2].SetActive(false);
+						vehicles[hiddenOnCycleRight].SetActive(false);
 						vehicles[vehicleCounter].SetActive(true);
 						updateVehicleName(vehicleCounter);
 						updateCashOptions(vehicleCounter);
