@@ -83,23 +83,23 @@ public class Movement : MonoBehaviour {
     public void RandomlyAnimation()
     {
         // The int overload excludes the upper bound, giving 0, 1 or 2.
-        int randomtime = Random.Range(0, 3);
-        // Store random number in randomtime
+        int randomIdle = Random.Range(0, 3);
+        // Store random number in randomIdle
         anim.SetBool("Idle1", false);
         anim.SetBool("Idle2", false);
         anim.SetBool("Idle3", false);
 
-        switch (randomtime)
+        switch (randomIdle)
         {
             case (0):
                 // If number stored = 0, start animation "Idle1"
-                anim.SetBool("Idle1", true);;
+                anim.SetBool("Idle1", true);
                 break;
             case (1):
-                anim.SetBool("Idle2", true);;
+                anim.SetBool("Idle2", true);
                 break;
             case (2):
-                anim.SetBool("Idle3", true);;
+                anim.SetBool("Idle3", true);
                 break;
         }
     }

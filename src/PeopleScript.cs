@@ -32,26 +32,23 @@ public class PeopleScript : MonoBehaviour {
         if (ispeople)
         {
             
-            int randomtime = Random.Range(0, 3);
-            // Store random number in randomtime
+            int randomIdle = Random.Range(0, 3);
+            // Store random number in randomIdle
             anim.SetBool("Idle1", false);
             anim.SetBool("Idle2", false);
             anim.SetBool("Idle3", false);
             
-            switch (randomtime)
+            switch (randomIdle)
             {
                 case (0):
                     // If number stored = 0, start animation "Idle1"
                     anim.SetBool("Idle1", true);
-                    ;
                     break;
                 case (1):
                     anim.SetBool("Idle2", true);
-                    ;
                     break;
                 case (2):
                     anim.SetBool("Idle3", true);
-                    ;
                     break;
             }
         }
